@@ -2,7 +2,6 @@ using System;
 using System.IO;
 using System.Windows.Forms;
 using System.Reflection;
-using MivaRen;
 
 namespace ObvoRo
 {
@@ -239,7 +238,7 @@ namespace ObvoRo
 
             bool bPathValid;
             
-            MivaRen.IniFile IniObj = new IniFile(CommuObject.CommunicationIniFile);
+            UTModule.IniFile IniObj = new UTModule.IniFile(CommuObject.CommunicationIniFile);
 
             //MSTrip
             if (float.TryParse(tbxCCDTripTop0.Text, out a))

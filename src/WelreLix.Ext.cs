@@ -3,6 +3,7 @@ using System.Collections.Generic;
 using System.Threading;
 using System.IO;
 using System.Text;
+using ObvoRo.CommonDefine;
 
 namespace ObvoRo
 {
