@@ -24,7 +24,7 @@ namespace ObvoRo
 
             // Only row 0 is checked for a fifth column. When it has fewer than five, every entry
             // is set to an empty string, so an empty settings table returns an empty array.
-            if (RecipeParameterSettingData.Count > 0 && RecipeParameterSettingData[0].Count < 4)
+            if (RecipeParameterSettingData.Count > 0 && RecipeParameterSettingData[0].Count < 5)
             {
                 for (int i = 0; i < value.Length; i++)
                 {

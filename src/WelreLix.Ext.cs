@@ -233,7 +233,7 @@ namespace ObvoRo
                     else
                     {
                         _iPPCImageBuffer[inSightId] += 1;
-                        GlobalVar.DebugMsg.Add("", "", "SetStartLive", "PPC:" + (inSightId + 1).ToString() + "/tBuff++ Num: " + _iPPCImageBuffer[inSightId].ToString());
+                        GlobalVar.DebugMsg.Add("", "", "SetStartLive", "PPC:" + (inSightId + 1).ToString() + "\tBuff++ Num: " + _iPPCImageBuffer[inSightId].ToString());
                     }
                     iBackStarLiveTimes = 0;
                 }

@@ -497,6 +497,8 @@ namespace ObvoRo
                 try
                 {
                     sw = new StreamWriter(FileName, false, Encoding.Default);
+                    // The loader splits on CRLF, so the lines end with CRLF on every platform.
+                    sw.NewLine = "\r\n";
                     tempStr = "";
                     sw.WriteLine("No,PPC1,PPC2,PPC3,PPC4,");
                     // Rows run to the longest list. Shorter lists are padded with "65535", so each

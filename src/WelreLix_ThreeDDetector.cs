@@ -558,6 +558,8 @@ namespace ObvoRo
                         // The sum counts every port's defects. The per-port lists only take IDs 0
                         // to 3, and any other ID is summed but not listed.
                         iSumDefectNum = iSumDefectNum + chdns.defectcount;
+                        PortDefectNum[ID] = PortDefectNum[ID] + chdns.defectcount;
+                        _CheckDFNFlag[ID] = true;
                         break;
                     case '\xC8'://SOCKET_LoadLearnFilePercent=200
                         GlobalVar.DebugMsg.Add(LogType.Log, "", "", "Receive SOCKET_LoadLearnFilePercent From PPC:" + (ID + 1));
