@@ -94,9 +94,9 @@ namespace ObvoRo
         {
             public int InMaterialTroughNumber;
             public int InMaterialTroughSubNumber;
-            [MarshalAs(UnmanagedType.ByValArray, SizeConst = 64, ArraySubType = UnmanagedType.U1)]
+            [MarshalAs(UnmanagedType.ByValArray, SizeConst = 32, ArraySubType = UnmanagedType.U1)]
             public bool[] MaterialTroughHave;
-            [MarshalAs(UnmanagedType.ByValArray, SizeConst = 1024, ArraySubType = UnmanagedType.U1)]
+            [MarshalAs(UnmanagedType.ByValArray, SizeConst = 512, ArraySubType = UnmanagedType.U1)]
             public bool[] MaterialTroughSubHave;
         }
 

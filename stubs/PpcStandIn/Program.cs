@@ -103,7 +103,7 @@ static class Program
         {
             case (byte)'3':
                 string[] flags = Option("troughs", "1").Split(',');
-                WelreLix.InMaterialDataSocket troughs = new WelreLix.InMaterialDataSocket { InMaterialTroughNumber = flags.Length, MaterialTroughHave = new bool[64], MaterialTroughSubHave = new bool[1024] };
+                WelreLix.InMaterialDataSocket troughs = new WelreLix.InMaterialDataSocket { InMaterialTroughNumber = flags.Length, MaterialTroughHave = new bool[32], MaterialTroughSubHave = new bool[512] };
                 for (int i = 0; i < flags.Length; i++)
                     troughs.MaterialTroughHave[i] = flags[i] == "1";
                 Send('4', troughs);

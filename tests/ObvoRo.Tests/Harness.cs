@@ -95,14 +95,19 @@ namespace ObvoRo.Tests
             }
         }
 
+        /// <summary>
+        /// The peers hang up first, so every connection is closed by its own receive thread; then
+        /// the listeners stop.
+        /// </summary>
         public void Dispose()
         {
-            WelreLix.GlobalVar.MessageControl.Dispose();
-            WelreLix.GlobalVar.LocalMessageControl.Dispose();
             foreach (Peer p in Peers)
             {
                 p.Dispose();
             }
+            Wait(() => !WelreLix.GlobalVar.LocalMessageControl.Local_Connecting && !Array.Exists(WelreLix.GlobalVar.MessageControl.PPC_Connecting, c => c));
+            WelreLix.GlobalVar.MessageControl.Dispose();
+            WelreLix.GlobalVar.LocalMessageControl.Dispose();
         }
     }
 
@@ -111,7 +116,15 @@ namespace ObvoRo.Tests
         public byte Type;
         public byte[] Data;
         public int Length;
-        public string Text { get { return CommonDefine.Common.GetStringFormByteArray(Data); } }
+        public string Text { get { return TextFrom(0); } }
+
+        /// <summary>The NUL-ended text from this offset, such as 1 for a SendString's sData.</summary>
+        public string TextFrom(int offset)
+        {
+            byte[] rest = new byte[Data.Length - offset];
+            Array.Copy(Data, offset, rest, 0, rest.Length);
+            return CommonDefine.Common.GetStringFormByteArray(rest);
+        }
     }
 
     /// <summary>A PPC or the local program, speaking the library's own framing.</summary>
@@ -119,6 +132,7 @@ namespace ObvoRo.Tests
     {
         private readonly UtMessageReceiveAndSend Link;
         private readonly BlockingCollection<Frame> Frames = new BlockingCollection<Frame>();
+        private bool HungUp;
 
         public Peer(string localIp, int port)
         {
@@ -156,9 +170,14 @@ namespace ObvoRo.Tests
             return f;
         }
 
+        /// <summary>Hangs up; the receive thread then reads the end and closes the link itself.</summary>
         public void Dispose()
         {
-            try { Link.CloseConnection(); } catch (Exception) { }
+            if (!HungUp)
+            {
+                HungUp = true;
+                Link.Client.Client.Shutdown(SocketShutdown.Both);
+            }
         }
     }
 }
