@@ -165,8 +165,15 @@ namespace ObvoRo.Tests
             Frame f;
             do
             {
-                Assert.True(Frames.TryTake(out f, 5000), "no frame " + type);
+                f = NextAny();
             } while (f.Type != type);
+            return f;
+        }
+
+        public Frame NextAny()
+        {
+            Frame f;
+            Assert.True(Frames.TryTake(out f, 5000), "no frame");
             return f;
         }
 

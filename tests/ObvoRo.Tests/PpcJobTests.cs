@@ -80,8 +80,9 @@ namespace ObvoRo.Tests
                 Assert.Equal(-1, h.Lix.GetInspectResult(1));
                 Assert.Equal(0, h.Lix.ReadTotalInspDonePiece());
                 Assert.Equal("", h.Lix.ReadTwoDCode(0));
+                // The queued code was dropped: start-live goes out with no code before it.
                 h.Lix.SetStartLive(1, 0);
-                Assert.Equal(0x82, p1.Next(0x82).Type);
+                Assert.Equal(0x82, p1.NextAny().Type);
             }
         }
 
