@@ -108,6 +108,7 @@ namespace ObvoRo.Tests
             Wait(() => !WelreLix.GlobalVar.LocalMessageControl.Local_Connecting && !Array.Exists(WelreLix.GlobalVar.MessageControl.PPC_Connecting, c => c));
             WelreLix.GlobalVar.MessageControl.Dispose();
             WelreLix.GlobalVar.LocalMessageControl.Dispose();
+            try { Directory.Delete(Dir, true); } catch (IOException) { }
         }
     }
 
