@@ -53,7 +53,7 @@ static class Program
         Send(type, WelreLix.MyString.ToASCIIByteArray(text));
     }
 
-    static void OnPpcFrame(byte type, byte[] data, int length)
+    static void OnPpcFrame(byte type, byte[] data)
     {
         switch (type)
         {
@@ -97,7 +97,7 @@ static class Program
         }
     }
 
-    static void OnLocalFrame(byte type, byte[] data, int length)
+    static void OnLocalFrame(byte type, byte[] data)
     {
         switch (type)
         {
@@ -148,9 +148,9 @@ static class Program
             if (frame.cType == (byte)SocketCommand.CloseConnect)
                 closed.Set();
             else if (local)
-                OnLocalFrame(frame.cType, frame.pDataBuf, frame.nLen);
+                OnLocalFrame(frame.cType, frame.pDataBuf);
             else
-                OnPpcFrame(frame.cType, frame.pDataBuf, frame.nLen);
+                OnPpcFrame(frame.cType, frame.pDataBuf);
         };
         if (local)
             Send(0xA0, Fill(new WelreLix.sParam3DDectotInfo()));
