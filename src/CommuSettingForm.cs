@@ -711,6 +711,18 @@ namespace ObvoRo
         }
 
         /// <summary>
+        /// A test handler still attached when the window closes is taken off the shared object.
+        /// </summary>
+        protected override void OnFormClosed(FormClosedEventArgs e)
+        {
+            if (HaveAddTestEvent)
+            {
+                btnAddSecsEvent_Click(null, null);
+            }
+            base.OnFormClosed(e);
+        }
+
+        /// <summary>
         /// This builds the text "CommandId:", then the id, a blank line and the data, one per line.
         /// The id line gets an extra blank line because WriteLine adds its own newline after
         /// Environment.NewLine. The text is shown in a modal dialog.

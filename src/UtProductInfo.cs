@@ -491,7 +491,7 @@ namespace ObvoRo
                         CCDArray = new float[MaxCount];// 做陣列大小定義跟計算，最後方可回傳
                         if (m_fHorOverPixels[ID] > 100)
                             fOver = m_fHorOverPixels[ID] * m_Pixelmm[ID];
-                        else if ((m_State_ViewCount[ID] + (nMSScanSTripRegions - 1) * m_State_ViewCount[ID]) != 0)
+                        else if (MaxCount != 0)
                             fOver = (m_State_ViewWidth[ID] * m_Pixelmm[ID] * m_State_ViewCount[ID] - m_State_CheckWidth[ID]) / (m_State_ViewCount[ID]);
                         int Trips = 1;
                         if (bIsMultiScan) { Trips = nMSScanSTripRegions; }

@@ -652,8 +652,8 @@ namespace ObvoRo
 
         /// <summary>
         /// Returns the four grading values of a piece. A list of "0" strings is used when the piece
-        /// is negative, its station list is too short or an exception is caught. With two PPCs the
-        /// piece id indexes DataGL[0] directly. Otherwise odd stations read DataGL[2] rather than
+        /// is negative, its station list is too short or an exception is caught. With one or two
+        /// PPCs the piece id indexes DataGL[0] directly. Otherwise odd stations read DataGL[2] rather than
         /// DataGL[1].
         /// </summary>
         private List<string> ReadDataGL(int piece)
@@ -671,7 +671,7 @@ namespace ObvoRo
 
             try
             {
-                if (this.PpcMaxNumber == 2)
+                if (this.PpcMaxNumber == 2 || this.PpcMaxNumber == 1)
                 {
                     if (this.DataGL[0].Count > piece)
                     {
@@ -731,7 +731,7 @@ namespace ObvoRo
 
             try
             {
-                if (this.PpcMaxNumber == 2)
+                if (this.PpcMaxNumber == 2 || this.PpcMaxNumber == 1)
                 {
                     if (dataList[0].Count > piece)
                     {

@@ -868,62 +868,66 @@ namespace ObvoRo
             int total = (row1 + row2) / item;
 
             StreamWriter sw = new StreamWriter(mergeFileName, false, System.Text.Encoding.Default);
-
-            sw.WriteLine(merge[0]);
-
-
-            // Every data line ends with a trailing comma after the last field.
-            for (int i = 1; i < longNum; i++)
+            try
             {
-                string[] line1 = null;
-                string[] line2 = null;
-
-                if (sourceTop.Length > i)
-                {
-                    line1 = sourceTop[i].Split(',');
-                }
-                else
-                {
-                    // Where one file has fewer rows, an empty row with as many slots as its header
-                    // fields pads it, so nulls are written as empty fields.
-                    line1 = new string[row1];
-                }
-
-                if (sourceBack.Length > i)
-                {
-                    line2 = sourceBack[i].Split(',');
-                }
-                else
-                {
-                    line2 = new string[row2];
-                }
+                sw.WriteLine(merge[0]);
 
 
-                for (int j = 0; j < total; j++)
+                // Every data line ends with a trailing comma after the last field.
+                for (int i = 1; i < longNum; i++)
                 {
-                    string[] line = null;
+                    string[] line1 = null;
+                    string[] line2 = null;
 
-                    if (j % 2 == 0)
+                    if (sourceTop.Length > i)
                     {
-                        line = line1;
+                        line1 = sourceTop[i].Split(',');
                     }
                     else
                     {
-                        line = line2;
+                        // Where one file has fewer rows, an empty row with as many slots as its header
+                        // fields pads it, so nulls are written as empty fields.
+                        line1 = new string[row1];
                     }
 
-                    int step = j / 2;
-                    for (int k = 0; k < item; k++)
+                    if (sourceBack.Length > i)
                     {
-                        // Data rows are split without dropping empty fields, but the header counts
-                        // drop them. A row shorter than its header count throws IndexOutOfRange.
-                        sw.Write(line[(step * item) + k] + ",");
+                        line2 = sourceBack[i].Split(',');
                     }
-                }
-                sw.WriteLine();
-            }
+                    else
+                    {
+                        line2 = new string[row2];
+                    }
 
-            sw.Close();
+
+                    for (int j = 0; j < total; j++)
+                    {
+                        string[] line = null;
+
+                        if (j % 2 == 0)
+                        {
+                            line = line1;
+                        }
+                        else
+                        {
+                            line = line2;
+                        }
+
+                        int step = j / 2;
+                        for (int k = 0; k < item; k++)
+                        {
+                            // Data rows are split without dropping empty fields, but the header counts
+                            // drop them. A row shorter than its header count throws IndexOutOfRange.
+                            sw.Write(line[(step * item) + k] + ",");
+                        }
+                    }
+                    sw.WriteLine();
+                }
+            }
+            finally
+            {
+                sw.Close();
+            }
         }
         #endregion
         #region 全尺寸報表

@@ -342,8 +342,8 @@ namespace ObvoRo
             {
                 int iPpcStation = 0;
                 int iPpcStationIndex = 0;
-                // With two PPCs the piece number is used directly as the index into list 0.
-                if (this.PpcMaxNumber == 2)
+                // With one or two PPCs the piece number is used directly as the index into list 0.
+                if (this.PpcMaxNumber == 2 || this.PpcMaxNumber == 1)
                 {
                     if (this.TwoDCodeRecoed[0].Count > piece)
                     {

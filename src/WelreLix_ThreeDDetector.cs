@@ -512,9 +512,9 @@ namespace ObvoRo
                             // The catch below turns that case into "65535" as well.
                             get2D = get2D.Substring(0, RMTInfo.nLen);
                             int nMaxLen = get2D.IndexOf('\0');
-                            // The string is cut at the first NUL. A NUL at position 0 is not cut
-                            // here, because the test is greater than zero and not zero or more.
-                            if (nMaxLen > 0)
+                            // The string is cut at the first NUL, so a payload that starts with
+                            // one is empty and recorded as no read.
+                            if (nMaxLen >= 0)
                             {
                                 get2D = get2D.Substring(0, nMaxLen);
                             }

@@ -1,3 +1,4 @@
+using System;
 using System.Net.NetworkInformation;
 using System.Text;
 using System.IO;
@@ -27,8 +28,20 @@ namespace ObvoRo.CommonDefine
             string data = "aaaaaaaaaaaaaaaaaaaaaaaaaaaaaaaa";
             byte[] buffer = System.Text.Encoding.ASCII.GetBytes(data);
 
-            // Send the request.
-            PingReply reply = pingSender.Send(IP, timeout, buffer, options);
+            // Send the request. A name that cannot be resolved or a network error means no reply.
+            PingReply reply;
+            try
+            {
+                reply = pingSender.Send(IP, timeout, buffer, options);
+            }
+            catch (Exception e) when (e is PingException || e is System.Net.Sockets.SocketException)
+            {
+                return false;
+            }
+            finally
+            {
+                pingSender.Dispose();
+            }
 
             if (reply.Status == IPStatus.Success)
             {
@@ -58,8 +71,20 @@ namespace ObvoRo.CommonDefine
             string data = "aaaaaaaaaaaaaaaaaaaaaaaaaaaaaaaa";
             byte[] buffer = System.Text.Encoding.ASCII.GetBytes(data);
 
-            // Send the request.
-            PingReply reply = pingSender.Send(IP, timeout, buffer, options);
+            // Send the request. A name that cannot be resolved or a network error means no reply.
+            PingReply reply;
+            try
+            {
+                reply = pingSender.Send(IP, timeout, buffer, options);
+            }
+            catch (Exception e) when (e is PingException || e is System.Net.Sockets.SocketException)
+            {
+                return false;
+            }
+            finally
+            {
+                pingSender.Dispose();
+            }
 
             if (reply.Status == IPStatus.Success)
             {

@@ -189,7 +189,7 @@ namespace ObvoRo.MessageCenter
                             if (!Find)
                             {
                                 Common.DebugMsg.Add(LogType.LogPPCSocket, "", "ContinueConnect", "UnKnowed Visitor IP, Connect Cancel!");
-                                // The socket of an unrecognised visitor is not closed here.
+                                visitor.Close();
                                 continue;
                             }
                         }

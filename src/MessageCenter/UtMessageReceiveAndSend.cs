@@ -59,16 +59,16 @@ namespace ObvoRo.MessageCenter
                         m_NetStream = Client.GetStream();
 
                         int nReceiveSize = 0;
+                        int nRead = 0;
                         int i = 0;
                         if (m_NetStream.CanRead)
                         {
-                            Array.Clear(m_bufRcv, 0, m_bufRcv.Length);
+                            Array.Clear(m_bufRcv, m_nKeepSize, m_bufRcv.Length - m_nKeepSize);
                             try
                             {
-                                // The number of bytes Read returns is ignored. nReceiveSize is set
-                                // to the whole buffer size, and a packet split across reads is not
-                                // reassembled.
-                                m_NetStream.Read(m_bufRcv, 0, m_bufRcv.Length);
+                                // The bytes of an unfinished frame kept from the last read stay
+                                // at the front, and the new bytes are read in behind them.
+                                nRead = m_NetStream.Read(m_bufRcv, m_nKeepSize, m_bufRcv.Length - m_nKeepSize);
                             }
                             catch (Exception ex)
                             {
@@ -76,32 +76,18 @@ namespace ObvoRo.MessageCenter
                                 CloseConnection();
                             }
 
-                            nReceiveSize = m_bufRcv.Length;
+                            nReceiveSize = m_nKeepSize + nRead;
                             i = 0;
-                            if (nReceiveSize == 0)
+                            // Read returns 0 only once the peer has closed.
+                            if (nRead == 0)
                             {
                                 Console.WriteLine("Loss Connect");
+                                Common.DebugMsg.Add(LogType.LogPPCSocket, "", "ReceiveData", "Loss Connect");
+                                CloseConnection();
+                                continue;
                             }
                             else
                             {
-                                // A buffer that is still all zero after Read is treated as the
-                                // peer having closed, since a closed stream makes Read return 0
-                                // and leaves the cleared buffer untouched.
-                                bool AllZero = true;
-                                for (int I = 0; I < m_bufRcv.Length; I++)
-                                {
-                                    if (m_bufRcv[I] != 0)
-                                    {
-                                        AllZero = false;
-                                        break;
-                                    }
-                                }
-                                if (AllZero)
-                                {
-                                    Common.DebugMsg.Add(LogType.LogPPCSocket, "", "ReceiveData", "Loss Connect m_bufRcv All 0");
-                                    CloseConnection();
-                                    continue;
-                                }
                                 while (nReceiveSize >= m_bufSend.Length)
                                 {
                                     if (i >= m_bufRcv.Length - 1)
@@ -111,8 +97,7 @@ namespace ObvoRo.MessageCenter
                                     if ((byte)(BitConverter.ToChar(m_bufRcv, i)) == (byte)SocketPackageStru.StartByte)
                                     {
                                         // A frame needs 6 header bytes, the data buffer and 1 end
-                                        // byte. A partial frame at the end of the buffer is
-                                        // dropped.
+                                        // byte.
                                         if (i + 6 + m_ReceiveCommand.pDataBuf.Length + 1 > m_bufRcv.Length)
                                             break;
                                         m_ReceiveCommand.cStartByte = (byte)(BitConverter.ToChar(m_bufRcv, i));
@@ -145,6 +130,10 @@ namespace ObvoRo.MessageCenter
                                         nReceiveSize--;
                                     }
                                 }
+                                // A partial frame at the end is moved to the front and finished
+                                // by the next read.
+                                Array.Copy(m_bufRcv, i, m_bufRcv, 0, nReceiveSize);
+                                m_nKeepSize = nReceiveSize;
                             }
                         }
                         else
@@ -167,6 +156,7 @@ namespace ObvoRo.MessageCenter
         //傳送資料
         public byte[] m_bufSend = new byte[4103];
         public byte[] m_bufRcv = new byte[40960];
+        private int m_nKeepSize = 0;
         public SocketPackageStru m_ReceiveCommand = new SocketPackageStru();
         /// <summary>
         /// 傳送資料到電腦端
@@ -206,8 +196,7 @@ namespace ObvoRo.MessageCenter
             Array.Copy(BitConverter.GetBytes(Pkg.nLen), 0, m_bufSend, nIndex, 4); nIndex += 4;
             Array.Copy(Pkg.pDataBuf, 0, m_bufSend, nIndex, Pkg.pDataBuf.Length); nIndex += Pkg.pDataBuf.Length;
             Array.Copy(BitConverter.GetBytes((short)Pkg.cEndByte), 0, m_bufSend, nIndex, 1);
-            TcpClient client = new TcpClient();
-            client = Client;
+            TcpClient client = Client;
             try
             {
                 m_NetStream = client.GetStream();

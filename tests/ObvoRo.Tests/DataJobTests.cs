@@ -18,6 +18,7 @@ namespace ObvoRo.Tests
         public void ScanParametersFillMotionGettersWithMultiScanAndShifts()
         {
             const string multiScan = @"D:\AOI\CMultiScan.ini";
+            const string backMultiScan = @"D:\AOI\SMultiScan.ini";
             const string scanShift = @"D:\AOI\Communication\ScanShift.ini";
             const string topShift = @"D:\AOI\Communication\TopCCDShift.ini";
             try
@@ -44,7 +45,10 @@ namespace ObvoRo.Tests
                     ms.WriteValue("ScanInfo", "PcsNumber", 2);
                     new IniOper(scanShift).WriteValue("MSTrip", "TableShiftTop1", 0.75f);
                     p1.Send('C', param);
-                    p2.Send('C', new WelreLix.ParamStru { nVView = 4, fTableStartPoint = 7 });
+                    // A single-pass back side with no trip regions still takes the view overlap.
+                    new IniOper(backMultiScan).WriteValue("ScanInfo", "scanTripRegions", 0);
+                    p2.Send('C', new WelreLix.ParamStru { nVView = 4, fTableStartPoint = 7, fCCDStartPoint = 100, CCDActivePixel = 1000, fPixelmm = 0.01f, fCheckWidth = 36 });
+                    Assert.Equal(new[] { 100f, 91f, 82f, 73f }, h.Lix.GetMotionCCD_Shift(1).Select(v => (float)System.Math.Round(v, 3)).ToArray());
                     Assert.Equal(6, h.Lix.GetMotionScanNumberInt(0));
                     Assert.Equal(55f, h.Lix.GetMotionTable_End(0));
                     Assert.Equal(55.75f, h.Lix.GetMotionTable_End_Array(0)[4]);
@@ -56,6 +60,7 @@ namespace ObvoRo.Tests
             finally
             {
                 File.Delete(multiScan);
+                File.Delete(backMultiScan);
                 File.Delete(scanShift);
                 File.Delete(topShift);
             }
@@ -211,6 +216,8 @@ namespace ObvoRo.Tests
                 Assert.EndsWith("\tLogDebug\tObvoRo.WelreLix\tTest1\tTest Log1", lines[lines.Length - 2]);
                 Assert.EndsWith("\tCat\tCls\tFn\tsecond", lines[lines.Length - 1]);
                 Assert.True(RemoteConnect.TryPingRemote("127.0.0.1", 1000));
+                // A label over 63 characters cannot be resolved, and no name server is asked.
+                Assert.False(RemoteConnect.TryPingRemote(new string('a', 70), 1000));
             }
         }
     }

@@ -166,6 +166,20 @@ namespace ObvoRo.Tests
         }
 
         [Fact]
+        public void OnePpcKeepsEveryPieceInItsOwnList()
+        {
+            using (Harness h = new Harness(1))
+            {
+                Peer p1 = h.Ppc(1);
+                p1.Send(0x96, "A1");
+                p1.Send(0x96, "A2");
+                Assert.Equal("A2", h.Lix.ReadTwoDCode(1));
+                List<List<List<string>>> gl = new List<List<List<string>>> { new List<List<string>> { new List<string> { "1" }, new List<string> { "2" } } };
+                Assert.Equal(new[] { "2" }, h.Lix.ReadDataByStation(1, ref gl, "0", 1));
+            }
+        }
+
+        [Fact]
         public void DefectCountsFeedStationsSumsAndFlags()
         {
             using (Harness h = new Harness(4))

@@ -1,6 +1,10 @@
 using System.IO;
+using System.Net;
+using System.Net.Sockets;
 using System.Reflection;
+using System.Threading;
 using System.Windows.Forms;
+using ObvoRo.MessageCenter;
 using Xunit;
 
 namespace ObvoRo.Tests
@@ -19,7 +23,48 @@ namespace ObvoRo.Tests
                 Assert.False(h.Lix.GetPpcIsConnect(1));
                 ppc.Dispose();
                 Harness.Wait(() => !h.Lix.GetPpcIsConnect(0));
+
+                // A visitor whose address is not a PPC's is hung up on.
+                using (TcpClient stranger = Connect("127.0.0.9", h.PpcPort))
+                {
+                    stranger.ReceiveTimeout = 5000;
+                    Assert.Equal(0, stranger.GetStream().Read(new byte[1], 0, 1));
+                }
+
+                // Frames split across reads, and a read that ends inside the next frame, are put
+                // back together.
+                using (TcpClient raw = Connect("127.0.0.2", h.PpcPort))
+                {
+                    Harness.Wait(() => h.Lix.GetPpcIsConnect(0));
+                    byte[] frames = new byte[2 * 4103];
+                    foreach (int at in new[] { 0, 4103 })
+                    {
+                        frames[at] = SocketPackageStru.StartByte;
+                        frames[at + 1] = 0x96;
+                        frames[at + 2] = 2;
+                        frames[at + 6] = (byte)'C';
+                        frames[at + 7] = (byte)(at == 0 ? '1' : '2');
+                        frames[at + 4102] = SocketPackageStru.EndByte;
+                    }
+                    foreach (int[] part in new[] { new[] { 0, 2 }, new[] { 2, 4103 + 1000 }, new[] { 4103 + 1000, 2 * 4103 } })
+                    {
+                        raw.GetStream().Write(frames, part[0], part[1] - part[0]);
+                        Thread.Sleep(100);
+                    }
+                    Harness.Wait(() => h.Lix.ReadTwoDCode(1) != "");
+                    Assert.Equal("C1", h.Lix.ReadTwoDCode(0));
+                    Assert.Equal("C2", h.Lix.ReadTwoDCode(1));
+                    raw.Client.Shutdown(SocketShutdown.Both);
+                    Harness.Wait(() => !h.Lix.GetPpcIsConnect(0));
+                }
             }
+        }
+
+        private static TcpClient Connect(string from, int port)
+        {
+            TcpClient client = new TcpClient(new IPEndPoint(IPAddress.Parse(from), 0));
+            client.Connect(IPAddress.Loopback, port);
+            return client;
         }
     
         private static T Control<T>(Form form, string name)
