@@ -770,8 +770,8 @@ namespace ObvoRo
 
         public event SecsCommonEventHandler SecsCommonEvent
         {
-            add { this.c += value; }
-            remove { this.c -= value; }
+            add { this.m_SecsCommonEventHandler += value; }
+            remove { this.m_SecsCommonEventHandler -= value; }
         }
 
         /// <summary>
@@ -781,7 +781,7 @@ namespace ObvoRo
         /// </summary>
         private void OnSecsCommonEvent(SecsCommonEventArgs e)
         {
-            if (this.c == null)
+            if (this.m_SecsCommonEventHandler == null)
             {
                 return;
             }
@@ -1032,10 +1032,10 @@ namespace ObvoRo
             }
             // Handlers are checked again before raising; the log notes when the event had no
             // subscriber.
-            if (this.c != null)
+            if (this.m_SecsCommonEventHandler != null)
             {
                 GlobalVar.DebugMsg.Add("", "", "OnSecsCommonEvent", strValue);
-                this.c(e.commandID, sData);
+                this.m_SecsCommonEventHandler(e.commandID, sData);
             }
             else
             {

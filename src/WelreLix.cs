@@ -76,7 +76,7 @@ namespace ObvoRo
         internal bool NewMultiScanBufferCheck;
         private bool DisableLocalMessage;
         private bool TopAndBack;
-        private SecsCommonEventHandler c;
+        private SecsCommonEventHandler m_SecsCommonEventHandler;
         private bool bEnableSecsEvent;
         private bool AskTopRecipeXmlRespond;
         private bool AskBackRecipeXmlRespond;
