@@ -427,12 +427,11 @@ namespace ObvoRo
         /// </summary>
         public void SetEncoder(string sValue)
         {
-            SendString obj2;
-            obj2 = new SendString();
-            obj2.sData = new byte[40];
-            MyString.ToASCIIByteArray(sValue).CopyTo(obj2.sData, 0);
-            obj2.cDoJob = 0xa0;
-            byte[] buffer = ByteConvert.StructToBytes(obj2);
+            SendString ss = new SendString();
+            ss.sData = new byte[40];
+            MyString.ToASCIIByteArray(sValue).CopyTo(ss.sData, 0);
+            ss.cDoJob = 0xa0;
+            byte[] buffer = ByteConvert.StructToBytes(ss);
             for (int i = 0; i < this.PpcMaxNumber; i++)
             {
                 GlobalVar.MessageControl.SendData(i, '\u00A0', buffer, buffer.Length);
@@ -832,8 +831,7 @@ namespace ObvoRo
                         // The order number is padded to three digits, for example 7 becomes "007".
                         nodeValueList.Add(this.SendOrderNo.ToString("D3"));
                         //QR
-                        string sQrCode = "65535";
-                        sQrCode = ReadTwoDCode(e.TotalPieceId);
+                        string sQrCode = ReadTwoDCode(e.TotalPieceId);
                         // A missing QR code is sent as "65535".
                         if (string.IsNullOrEmpty(sQrCode))
                         {
@@ -929,14 +927,12 @@ namespace ObvoRo
 
                             if (gl_value_tmp)
                             {
-                                SecsCommonEventArgs sce_TextResult;
-
-                                sce_TextResult = new SecsCommonEventArgs();
+                                SecsCommonEventArgs sce_TextResult = new SecsCommonEventArgs();
                                 sce_TextResult.commandID = (int)EnumCommunicationCmmonFunctionId.ReciveTestResult;
                                 sce_TextResult.TotalPieceId = e.TotalPieceId;
 
                                 object[] para_TextResult = new object[1];
-                                para_TextResult[0] = (object)sce_TextResult;
+                                para_TextResult[0] = sce_TextResult;
                                 Thread TriggerReciveResultThread = new Thread(TriggerReciveResultFunction);
                                 TriggerReciveResultThread.IsBackground = true;
                                 TriggerReciveResultThread.Name = "SecsEventReciveResultThread";
@@ -976,9 +972,7 @@ namespace ObvoRo
                 strValue = "comId: " + e.commandID.ToString();
                 if (!bTestMode)
                 {
-                    double d = 0;
-                    d = this.ReadLoadLearnFilePercent();
-                    sData = d.ToString("F1");
+                    sData = this.ReadLoadLearnFilePercent().ToString("F1");
                     strValue = strValue + "/t" + sData;
                 }
                 else
@@ -1053,8 +1047,7 @@ namespace ObvoRo
         public void TriggerReciveResultFunction(object parameter)
         {
             object[] paraList = (object[])parameter;
-            SecsCommonEventArgs e = null;
-            e = (SecsCommonEventArgs)paraList[0];
+            SecsCommonEventArgs e = (SecsCommonEventArgs)paraList[0];
 
             //只有設備接收才會設定線程循環等待機台判抖動，所以這裡沒有設定抖動延遲
             if (!e.TestData)
@@ -1086,11 +1079,8 @@ namespace ObvoRo
         private void TestOnSecsCommonEventFunction(object parameter)
         {
             object[] paraList = (object[])parameter;
-            int commandID = 0;
-            int dt = 0;
-
-            commandID = (int)paraList[0];
-            dt = (int)paraList[1];
+            int commandID = (int)paraList[0];
+            int dt = (int)paraList[1];
             // Thread.Sleep throws for negative values other than -1, and -1 waits forever.
             Thread.Sleep(dt);
             SecsCommonEventArgs e = new SecsCommonEventArgs();

@@ -11,9 +11,6 @@ using UTModule;
 using ObvoRo.CommonDefine;
 using ObvoRo.MessageCenter;
 using ObvoRo.Others;
-using static ObvoRo.WelreLix;
-using System.Xml.Serialization;
-using System.Reflection.Emit;
 
 namespace ObvoRo {
     public partial class WelreLix {

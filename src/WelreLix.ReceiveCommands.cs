@@ -48,8 +48,7 @@ namespace ObvoRo
                     case '4': //SOCKET_StartInMaterialOK=52
                         #region 進料檢查取得結果
                         GlobalVar.DebugMsg.Add("InMaterialCheck", "", "OnReceiveSocketCommand", "Get SOCKET_StartInMaterialOK");
-                        InMaterialDataSocket data = new InMaterialDataSocket();
-                        data = (InMaterialDataSocket)ByteConvert.BytesToStruct(RMTInfo.pDataBuf, typeof(InMaterialDataSocket));
+                        InMaterialDataSocket data = (InMaterialDataSocket)ByteConvert.BytesToStruct(RMTInfo.pDataBuf, typeof(InMaterialDataSocket));
                         // A trough count of zero or less means the detector sent no material data.
                         // The result list is then set to null rather than to an empty list, so
                         // readers must check for null.

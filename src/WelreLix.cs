@@ -441,7 +441,6 @@ namespace ObvoRo
                 return;
             }
             TwoDCodeData = new List<List<string>>();
-            TwoDCodeData.Clear();
             for (int i = 0; i < 4; i++)
             {
                 TwoDCodeData.Add(new List<string>());
@@ -623,7 +622,6 @@ namespace ObvoRo
         public void SetCheckVs(int totalPiece)
         {
             CheckVsDataStru ss = new CheckVsDataStru();
-            ss.nTotalNum = 0;
             ss.nTotalNum = totalPiece;
             byte[] udpData = ByteConvert.StructToBytes(ss);
             for (int i = 0; i < this.PpcMaxNumber; i++)
@@ -734,8 +732,7 @@ namespace ObvoRo
         public void ShowSettingForm()
         {
             GlobalVar.DebugMsg.Add("", "", "ShowSettingForm", "");
-            CommuSettingForm file = null;
-            file = new CommuSettingForm(this);
+            CommuSettingForm file = new CommuSettingForm(this);
             file.Show();
         }
 

@@ -12,8 +12,7 @@ namespace ObvoRo.CommonDefine
         /// </summary>
         public static string GetStringFormByteArray(byte[] Datas)
         {
-            int RealStringEndIndex;
-            RealStringEndIndex = 0;
+            int RealStringEndIndex = 0;
             for (; RealStringEndIndex < Datas.Length; RealStringEndIndex++)
             {
                 if (Datas[RealStringEndIndex] == 0)
