@@ -94,7 +94,7 @@ namespace ObvoRo.MessageCenter
                                         break;
                                     // ToChar reads two bytes and the cast keeps only the low byte.
                                     // That is why the index check stops one byte before the end.
-                                    if ((byte)(BitConverter.ToChar(m_bufRcv, i)) == (byte)SocketPackageStru.StartByte)
+                                    if ((byte)(BitConverter.ToChar(m_bufRcv, i)) == SocketPackageStru.StartByte)
                                     {
                                         // A frame needs 6 header bytes, the data buffer and 1 end
                                         // byte.
@@ -112,7 +112,7 @@ namespace ObvoRo.MessageCenter
                                         i += m_ReceiveCommand.pDataBuf.Length;
                                         m_ReceiveCommand.cEndByte = m_bufRcv[i];
                                         i++;
-                                        if (m_ReceiveCommand.cStartByte == (byte)SocketPackageStru.StartByte)
+                                        if (m_ReceiveCommand.cStartByte == SocketPackageStru.StartByte)
                                         {
                                             nReceiveSize -= m_bufSend.Length;
                                             if (ReceiveCallbackEvent != null)
@@ -167,8 +167,8 @@ namespace ObvoRo.MessageCenter
         public void SendData(char cType, byte[] pData, int nSize)
         {
             SocketPackageStru Pkg = new SocketPackageStru();
-            Pkg.cStartByte = (byte)SocketPackageStru.StartByte;
-            Pkg.cEndByte = (byte)SocketPackageStru.EndByte;
+            Pkg.cStartByte = SocketPackageStru.StartByte;
+            Pkg.cEndByte = SocketPackageStru.EndByte;
             Pkg.nLen = nSize;
             Pkg.cType = (byte)cType;
             if (nSize != 0)
