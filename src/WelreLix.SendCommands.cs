@@ -85,7 +85,7 @@ namespace ObvoRo
 
                                 var buffer = ByteConvert.StructToBytes(SS);
                                 // The command character is 0x96 = 150, the same value as cDoJob.
-                                GlobalVar.MessageControl.SendData(inSightId, Convert.ToChar('\u0096'), buffer, buffer.Length);
+                                GlobalVar.MessageControl.SendData(inSightId, '\u0096', buffer, buffer.Length);
                                 GlobalVar.DebugMsg.Add("", "", "SetStartLive", "Send Simulate 2D/iID: " + sendTwoDCode + "/" + inSightId.ToString());
 
                                 // This blocks the caller so the code reaches the PPC before the
@@ -105,7 +105,7 @@ namespace ObvoRo
                                 SS.cDoJob = 150;
 
                                 var buffer = ByteConvert.StructToBytes(SS);
-                                GlobalVar.MessageControl.SendData(inSightId, Convert.ToChar('\u0096'), buffer, buffer.Length);
+                                GlobalVar.MessageControl.SendData(inSightId, '\u0096', buffer, buffer.Length);
                                 GlobalVar.DebugMsg.Add("", "", "SetStartLive", "Send Count/2D/iID: " + FrontTwoDCodeTempPass.Count.ToString() + "/" + sendTwoDCode + "/" + inSightId.ToString() + "\t");
 
                                 Thread.Sleep(this.Wait2DCodeSend);//馬達有加速度的關係所以要等一下
@@ -169,7 +169,7 @@ namespace ObvoRo
                             SS.cDoJob = 150;
 
                             var buffer = ByteConvert.StructToBytes(SS);
-                            GlobalVar.MessageControl.SendData(inSightId, Convert.ToChar('\u0096'), buffer, buffer.Length);
+                            GlobalVar.MessageControl.SendData(inSightId, '\u0096', buffer, buffer.Length);
                             GlobalVar.DebugMsg.Add("", "", "SetStartLive", "Send Count/2D/iID: " + BackTwoDCodeTempPass.Count.ToString() + "/" + sendTwoDCode + "/" + inSightId.ToString());
 
                             Thread.Sleep(this.Wait2DCodeSend);//馬達有加速度的關係所以要等一下
@@ -189,7 +189,7 @@ namespace ObvoRo
             // The flag is cleared before the send so that CheckStartLiveOKFlagAllRespond only
             // turns true on a reply to this command.
             _StartLiveOKFlag[inSightId] = false;
-            GlobalVar.MessageControl.SendData(inSightId, Convert.ToChar('\u0082'), new byte[1], 1);
+            GlobalVar.MessageControl.SendData(inSightId, '\u0082', new byte[1], 1);
             GlobalVar.DebugMsg.Add(LogType.LogPPCSocket, "", "", "Send SOCKET_StartLive To PPC:" + (inSightId + 1).ToString());
 
             // The start-live command is still sent, but the image buffer counters are left
@@ -290,7 +290,7 @@ namespace ObvoRo
                 // The start/end flag is cleared before the send so that Check3dDectorStartEnd
                 // reports only a completion after this start.
                 GlobalVar.ThreeDDectorControl.bThreeD_StartEnd = false;//Clean 3D StartEnd Flag
-                GlobalVar.LocalMessageControl.SendDataLocal(0, Convert.ToChar('\u00A2'), buffer, buffer.Length);
+                GlobalVar.LocalMessageControl.SendDataLocal(0, '\u00A2', buffer, buffer.Length);
             }
             else
             {
@@ -303,7 +303,7 @@ namespace ObvoRo
             if (GlobalVar.LocalMessageControl.Local_Connecting)
             {
                 GlobalVar.DebugMsg.Add(LogType.Log3DCamera, "", "Set3DScanFinish", "Send SOCKET_3dDectorScanFinish");
-                GlobalVar.LocalMessageControl.SendDataLocal(0, Convert.ToChar('\u00A1'), null, 0);
+                GlobalVar.LocalMessageControl.SendDataLocal(0, '\u00A1', null, 0);
             }
             else
             {
@@ -331,7 +331,7 @@ namespace ObvoRo
             if (GlobalVar.LocalMessageControl.Local_Connecting)
             {
                 GlobalVar.DebugMsg.Add(LogType.Log3DCamera, "", "SetSend3dCameraMat_Bat_Serial", "Send SOCKET_3dCameraMat_Bat_Serial");
-                GlobalVar.LocalMessageControl.SendDataLocal(0, Convert.ToChar('\u00A8'), buffer, buffer.Length);
+                GlobalVar.LocalMessageControl.SendDataLocal(0, '\u00A8', buffer, buffer.Length);
             }
         }
         #endregion
@@ -352,7 +352,7 @@ namespace ObvoRo
             byte[] buffer = ByteConvert.StructToBytes(t);
             if (GlobalVar.LocalMessageControl.Local_Connecting)
             {
-                GlobalVar.LocalMessageControl.SendDataLocal(0, Convert.ToChar('\u00A9'), buffer, buffer.Length);
+                GlobalVar.LocalMessageControl.SendDataLocal(0, '\u00A9', buffer, buffer.Length);
             }
         }
         #endregion
@@ -371,7 +371,7 @@ namespace ObvoRo
             if (GlobalVar.LocalMessageControl.Local_Connecting)
             {
                 GlobalVar.DebugMsg.Add(LogType.Log3DCamera, "", "SetSend3dCameraAutoRun", "Send SOCKET_3dCameraAutoRun");
-                GlobalVar.LocalMessageControl.SendDataLocal(0, Convert.ToChar('\u00A5'), buffer, buffer.Length);
+                GlobalVar.LocalMessageControl.SendDataLocal(0, '\u00A5', buffer, buffer.Length);
             }
             else
             {
@@ -397,7 +397,7 @@ namespace ObvoRo
             if (GlobalVar.LocalMessageControl.Local_Connecting)
             {
                 GlobalVar.DebugMsg.Add(LogType.Log3DCamera, "", "SetSend3dCameraAutoRunFinish", "Send SOCKET_3dCameraAutoRunFinish");
-                GlobalVar.LocalMessageControl.SendDataLocal(0, Convert.ToChar('\u00A7'), null, 0);
+                GlobalVar.LocalMessageControl.SendDataLocal(0, '\u00A7', null, 0);
                 // AutoRunFlag is cleared only when the finish command was actually sent.
                 GlobalVar.ThreeDDectorControl.AutoRunFlag = false;
             }
@@ -441,7 +441,7 @@ namespace ObvoRo
             RecordSetLoadFileName = RecipeName;
             for (int i = 0; i < PpcMaxNumber; ++i)
             {
-                GlobalVar.MessageControl.SendData(i, Convert.ToChar('I'), buffer, buffer.Length);
+                GlobalVar.MessageControl.SendData(i, 'I', buffer, buffer.Length);
                 GlobalVar.DebugMsg.Add(LogType.LogPPCSocket, "", "", "Send SOCKET_LoadFile To PPC:" + (i + 1).ToString() + " RecipeName:" + RecipeName);
             }
         }
@@ -508,7 +508,7 @@ namespace ObvoRo
             this.RecordSetSaveFileName = RecipeName;
             for (int i = 0; i < numberOfSide; ++i)
             {
-                GlobalVar.MessageControl.SendData(i, Convert.ToChar('H'), buffer, buffer.Length);
+                GlobalVar.MessageControl.SendData(i, 'H', buffer, buffer.Length);
                 GlobalVar.DebugMsg.Add(LogType.LogPPCSocket, "", "", "Send SOCKET_SaveFile To PPC:" + (i + 1).ToString() + " RecipeName:" + RecipeName);
             }
         }
@@ -559,7 +559,7 @@ namespace ObvoRo
 
             for (int i = 0; i < numberOfSide; ++i)
             {
-                GlobalVar.MessageControl.SendData(i, Convert.ToChar('J'), buffer, buffer.Length);
+                GlobalVar.MessageControl.SendData(i, 'J', buffer, buffer.Length);
                 GlobalVar.DebugMsg.Add(LogType.LogPPCSocket, "", "", "Send SOCKET_DeleteFile To PPC:" + (i + 1).ToString() + " RecipeName:" + RecipeName);
             }
         }
@@ -606,7 +606,7 @@ namespace ObvoRo
             var buffer = ByteConvert.StructToBytes(SS);
             for (int i = 0; i < PpcMaxNumber; ++i)
             {
-                GlobalVar.MessageControl.SendData(i, Convert.ToChar('K'), buffer, buffer.Length);
+                GlobalVar.MessageControl.SendData(i, 'K', buffer, buffer.Length);
                 GlobalVar.DebugMsg.Add(LogType.LogPPCSocket, "", "", "Send SOCKET_SendVSName To PPC:" + (i + 1).ToString() + "VSName: " + VSName);
             }
         }
@@ -720,7 +720,7 @@ namespace ObvoRo
             // overload.
             for (int i = 0; i < PpcMaxNumber; ++i)
             {
-                GlobalVar.MessageControl.SendData(i, Convert.ToChar('K'), buffer, buffer.Length);
+                GlobalVar.MessageControl.SendData(i, 'K', buffer, buffer.Length);
                 GlobalVar.DebugMsg.Add(LogType.LogPPCSocket, "", "", "Send SOCKET_SendVSName To PPC:" + (i + 1).ToString() + "VSName: " + this.ReportMatBatOrder);
             }
         }
@@ -786,7 +786,7 @@ namespace ObvoRo
                 iTopStarLiveTimes = 0;
                 iBackStarLiveTimes = 0;
                 _iPPCImageBuffer[i] = 0;
-                GlobalVar.MessageControl.SendData(i, Convert.ToChar('N'), new byte[1], 1);
+                GlobalVar.MessageControl.SendData(i, 'N', new byte[1], 1);
                 GlobalVar.DebugMsg.Add(LogType.LogPPCSocket, "", "", "Send SOCKET_ResetCount To PPC:" + (i + 1).ToString());
 
                 for (int j = 0; j < MaxStripNum; j++)
