@@ -29,7 +29,7 @@ namespace ObvoRo.Tests
                     WelreLix.ParamStru param = new WelreLix.ParamStru { nVView = 3, nHNum = 2, fUnitHPitch = 10, fTable2StartPoint = 5, fCCD2StartPoint = 100, CCDActivePixel = 1000, fPixelmm = 0.01f, fCheckWidth = 27, fSubstrateHeight = 1.5f };
                     new IniOper(scanShift).WriteValue("Trip", "CCDShiftTop1", 0.5f);
                     new IniOper(topShift).WriteValue("Top", "2", 0.25f);
-                    p1.Send('C', param);
+                    SendParameters(h, p1, 1, param);
                     Assert.Equal(3, h.Lix.GetMotionScanNumberInt(0));
                     Assert.Equal(5f, h.Lix.GetMotionTable_Start(0));
                     Assert.Equal(25f, h.Lix.GetMotionTable_End(0));
@@ -44,10 +44,10 @@ namespace ObvoRo.Tests
                     ms.WriteValue("ScanInfo", "scanTripRegions", 2);
                     ms.WriteValue("ScanInfo", "PcsNumber", 2);
                     new IniOper(scanShift).WriteValue("MSTrip", "TableShiftTop1", 0.75f);
-                    p1.Send('C', param);
+                    SendParameters(h, p1, 1, param);
                     // A single-pass back side with no trip regions still takes the view overlap.
                     new IniOper(backMultiScan).WriteValue("ScanInfo", "scanTripRegions", 0);
-                    p2.Send('C', new WelreLix.ParamStru { nVView = 4, fTableStartPoint = 7, fCCDStartPoint = 100, CCDActivePixel = 1000, fPixelmm = 0.01f, fCheckWidth = 36 });
+                    SendParameters(h, p2, 2, new WelreLix.ParamStru { nVView = 4, fTableStartPoint = 7, fCCDStartPoint = 100, CCDActivePixel = 1000, fPixelmm = 0.01f, fCheckWidth = 36 });
                     Assert.Equal(new[] { 100f, 91f, 82f, 73f }, h.Lix.GetMotionCCD_Shift(1).Select(v => (float)System.Math.Round(v, 3)).ToArray());
                     Assert.Equal(6, h.Lix.GetMotionScanNumberInt(0));
                     Assert.Equal(55f, h.Lix.GetMotionTable_End(0));
@@ -64,6 +64,18 @@ namespace ObvoRo.Tests
                 File.Delete(scanShift);
                 File.Delete(topShift);
             }
+        }
+
+        /// <summary>
+        /// A PPC's frames are handled in turn and the parameters take a while (they rewrite the
+        /// shift files), so a defect count sent behind them marks when they are in.
+        /// </summary>
+        private static void SendParameters(Harness h, Peer p, int ppc, WelreLix.ParamStru param)
+        {
+            h.Lix.ResetDefectNumberFlag();
+            p.Send('C', param);
+            p.Send('X', new WelreLix.CheckDefectNumStru());
+            Harness.Wait(() => h.Lix.CheckDefectNumberFlagAll(ppc - 1));
         }
 
         [Fact]
