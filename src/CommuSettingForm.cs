@@ -307,13 +307,7 @@ namespace ObvoRo
 
             //路徑皆需以\\結尾
             sPath = tbxPieceSequenceSavePath.Text;
-            if (sPath.Length > 0)
-            {
-                if (sPath[sPath.Length - 1] != '\\')
-                {
-                    sPath += '\\';
-                }
-            }
+            WelreLix.CheckPathEndWithSlash(ref sPath);
             // The object and the ini file are updated only when the directory already exists or
             // could be created. On failure the old path stays in effect and LoadParameter shows it
             // again.
@@ -337,13 +331,7 @@ namespace ObvoRo
             }
 
             sPath = tbxMatBatOrderCheckExitPath2Ppc.Text;
-            if (sPath.Length > 0)
-            {
-                if (sPath[sPath.Length - 1] != '\\')
-                {
-                    sPath += '\\';
-                }
-            }
+            WelreLix.CheckPathEndWithSlash(ref sPath);
             if (Directory.Exists(sPath) == false)
             {
                 try
@@ -364,13 +352,7 @@ namespace ObvoRo
             }
 
             sPath = tbxMatBatOrderCheckExitPath4Ppc.Text;
-            if (sPath.Length > 0)
-            {
-                if (sPath[sPath.Length - 1] != '\\')
-                {
-                    sPath += '\\';
-                }
-            }
+            WelreLix.CheckPathEndWithSlash(ref sPath);
             if (Directory.Exists(sPath) == false)
             {
                 try

@@ -92,10 +92,7 @@ namespace ObvoRo
             this.LogPath = oper.ReadValue("Log", "Logpath", @"D:\AOI\Communication\Log\");
             // Adds a trailing backslash so file names can be appended directly. An empty path is
             // left as it is.
-            if ((this.LogPath.Length > 0) && (this.LogPath[this.LogPath.Length - 1] != '\\'))
-            {
-                this.LogPath = this.LogPath + @"\";
-            }
+            CheckPathEndWithSlash(ref this.LogPath);
             // The values are written back so the ini always holds the effective settings,
             // including the defaults.
             oper.WriteValue("Log", "Logpath", this.LogPath);
